@@ -236,6 +236,7 @@ class Leq
             fname = Console.ReadLine( ) ;
         }
         try {
+            System.Text.Encoding.RegisterProvider( System.Text.CodePagesEncodingProvider.Instance ) ;
             StreamReader sr = new StreamReader
                 ( fname, System.Text.Encoding.GetEncoding( "shift_jis" ) ) ;
             // The first line must hold only the unknown count; a bad value throws FormatException,
