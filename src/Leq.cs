@@ -191,18 +191,15 @@ class Leq
     
     static void Gauss( double[,]a, double[] b, int n )
     {
-        int mz = 0 ;
         for( int k=0; k<n; k++ ){
         //収束のための処理を行う
         // m : 掃き出し演算の対象となる要素
             if( Math.Abs( a[k,k] ) < 1.0E-7 ){
                 double m = 1.0E-7 ;
+                int mz = k ;
                 for( int i=k+1; i<n; i++ ) {
                     if( m < Math.Abs( a[i,k] ) ) {
                         m =  Math.Abs( a[i,k] ); //mを更新
-                        // mz keeps its value from earlier columns, so if no lower row beats 1e-7
-                        // the swap below uses a stale row index (or 0), and the division by a[k,k]
-                        // then sees a near-zero pivot.
                         mz = i ;
                     }
                 }

@@ -42,6 +42,12 @@ public class LeqTests
     }
 
     [Fact]
+    public void SmallPivotWithNoBetterRowBelowKeepsTheRows( ) {
+        string path = TempFile( "2\n1 0 1\n0 1e-8 1e-8\n" ) ;
+        AssertSolution( Run( "\n", path ), 1, 1 ) ;
+    }
+
+    [Fact]
     public void AsksForTheFileNameAndSwapsRowsOnAZeroPivot( ) {
         string path = TempFile( "2\r\n0,1,2\r\n1,1,3\r\n" ) ;
         string output = Run( path + "\n\n" ) ;
