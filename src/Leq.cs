@@ -17,9 +17,13 @@ class Scanner {
             return "エラー" ;
         } else {
             char c = Convert.ToChar( sr.Read( ) ) ;
-            // If the stream ends during this skip, Read returns -1 and Convert.ToChar throws.
-            while( c == ' '  ||  c == '\n'  ||  c == '\r'  ||  c == '\t'  ||  c == ',' ) 
+            while( c == ' '  ||  c == '\n'  ||  c == '\r'  ||  c == '\t'  ||  c == ',' ) {
+                if( sr.Peek( ) < 0 ){
+                    Console.WriteLine( "ファイルから読み込めません!" );
+                    return "エラー" ;
+                }
                 c = Convert.ToChar( sr.Read( ) ) ;
+            }
             string str = c.ToString( );
             bool flag = false ;
             while( sr.Peek( ) >= 0  &&  flag == false ){
@@ -56,8 +60,13 @@ class Scanner {
             return 0 ;
         } else {
             char c = Convert.ToChar( sr.Read( ) ) ;
-            while( c == ' '  ||  c == '\n'  ||  c == '\r'  ||  c == '\t'  ||  c == ',' ) 
+            while( c == ' '  ||  c == '\n'  ||  c == '\r'  ||  c == '\t'  ||  c == ',' ) {
+                if( sr.Peek( ) < 0 ){
+                    Console.WriteLine( "ファイルから読み込めません!" );
+                    return 0 ;
+                }
                 c = Convert.ToChar( sr.Read( ) ) ;
+            }
             string str = c.ToString( );
             bool flag = false ;
             while( sr.Peek( ) >= 0  &&  flag == false ){
@@ -80,8 +89,13 @@ class Scanner {
             return 0 ;
         } else {
             char c = Convert.ToChar( sr.Read( ) ) ;
-            while( c == ' '  ||  c == '\n'  ||  c == '\r'  ||  c == '\t'  ||  c == ',' ) 
+            while( c == ' '  ||  c == '\n'  ||  c == '\r'  ||  c == '\t'  ||  c == ',' ) {
+                if( sr.Peek( ) < 0 ){
+                    Console.WriteLine( "ファイルから読み込めません!" );
+                    return 0 ;
+                }
                 c = Convert.ToChar( sr.Read( ) ) ;
+            }
             string str = c.ToString( );
             bool flag = false ;
             while( sr.Peek( ) >= 0  &&  flag == false ){
