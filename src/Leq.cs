@@ -198,9 +198,9 @@ class Leq
     } 
     
     static void Dswap( ref double x, ref double y ) {
-        double send = x ;
+        double temp = x ;
         x = y;
-        y = send ;
+        y = temp ;
     }
     
     static void Gauss( double[,]a, double[] b, int n )
