@@ -270,7 +270,7 @@ class Leq
             sr.Close( ) ;
             Console.Write( "Enterキーを押して下さい------" ) ;
             // Waits for a key so the console window stays open.
-            char j1 = (char)Console.Read( ) ;
+            Console.Read( ) ;
         } catch ( System.IO.IOException e ) {
             Console.WriteLine( e ) ;
             Environment.Exit( 1 ) ;
