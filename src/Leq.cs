@@ -48,8 +48,7 @@ class Scanner {
             return "エラー" ;
         } else {
 	       /* 次行を読みに行く */
-            string str = sr.ReadLine( ) ; 
-            return str ;
+            return sr.ReadLine( ) ;
         }
     }
     public double NextDouble( ) {
